@@ -65,7 +65,7 @@ namespace AlleOplaty
             {
                 if (cena < 1) { kosztWystawienie = 0; }
                 else if (cena * 0.0075 < 0.05) { kosztWystawienie = 0.05; }
-                else if (cena * 0.0075 < 1.50) { kosztWystawienie = cena * 0.0075; }
+                else if (cena * 0.0075 < 1) { kosztWystawienie = cena * 0.0075; }
                 else { kosztWystawienie = 1; }
             }
         }
