@@ -35,7 +35,7 @@ namespace AlleOplaty
         public void typAukcji(string _typ)
         {
             typAuk = Int16.Parse(_typ);
-            cenaWywolawcza(kwotaKoncowa);
+            cenaWywolawcza(kwotaWystawienie);
         }
 
         public void cenaWywolawcza(double cena)

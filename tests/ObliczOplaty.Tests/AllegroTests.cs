@@ -22,6 +22,13 @@ namespace AlleOplaty.Tests
             a.sprzedanych(2);
             a.sumuj();
             Assert.Equal(1.00, a.kosztWystawienie, 4);
+
+            allegro zmianaTypu = aukcja("2", "1");
+            zmianaTypu.cenaKupTeraz(30);
+            zmianaTypu.typAukcji("2");
+            zmianaTypu.sprzedanych(2);
+            zmianaTypu.sumuj();
+            Assert.Equal(1.00, zmianaTypu.kosztWystawienie, 4);
         }
 
         [Theory]
