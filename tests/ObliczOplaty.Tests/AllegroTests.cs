@@ -1,4 +1,3 @@
-using AlleOplaty;
 using Xunit;
 
 namespace AlleOplaty.Tests
@@ -13,7 +12,7 @@ namespace AlleOplaty.Tests
             return a;
         }
 
-        // 1. oplata za wystawienie
+        // oplata za wystawienie
         [Fact]
         public void wystawienieKupTerazRazySprzedanych()
         {
@@ -75,7 +74,7 @@ namespace AlleOplaty.Tests
             Assert.Equal(0, sprzedana.kosztWystawienie, 4);
         }
 
-        // 2. oplata za cene minimalna
+        // oplata za cene minimalna
         [Fact]
         public void minimalnaZnikaIWraca()
         {
@@ -99,7 +98,7 @@ namespace AlleOplaty.Tests
             Assert.Equal(koszt, a.kosztMinimalna, 4);
         }
 
-        // 3. opcje dodatkowe
+        // opcje dodatkowe
         [Fact]
         public void opcjeDodatkowe()
         {
@@ -155,7 +154,7 @@ namespace AlleOplaty.Tests
             Assert.Equal(0, a.kosztDniAukcji, 4);
         }
 
-        // 4. prowizja
+        // prowizja
         [Fact]
         public void prowizjaRazySprzedanych()
         {
@@ -190,7 +189,7 @@ namespace AlleOplaty.Tests
             Assert.Equal(prowizja, a.prowizja(), 4);
         }
 
-        // 5. sumy
+        // sumy
         [Fact]
         public void sumaStratyZysk()
         {
